@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class Dfs2FileLayer : MzZLayerBase, IDisposable
+	{
+		private unsafe NativeSeriesData* nativeData;
+
+		internal unsafe NativeSeriesData* Data
+		{
+			get
+			{
+				return this.nativeData;
+			}
+		}
+
+		/// <summary>
+		/// Both branches release native series data; the finally makes sure base disposal still
+		/// runs if that release throws.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			try
+			{
+				if (disposing)
+				{
+					this.ReleaseResources();
+				}
+				else
+				{
+					this.ReleaseResources();
+				}
+			}
+			finally
+			{
+				if (disposing)
+				{
+					base.Dispose(true);
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Range, header and load flag describe the data loaded into the native series.
+		/// </summary>
+		private NativeMeshData.arr dataRange;
+
+		private NativeMeshData.arq dataHeader;
+
+		private bool dataLoaded;
+
+		private void ReleaseResources()
+		{
+			this.fsq();
+		}
+	}
+}

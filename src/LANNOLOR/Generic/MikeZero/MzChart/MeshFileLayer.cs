@@ -1,0 +1,97 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class MeshFileLayer : MzZLayerBase, IDisposable
+	{
+		/// <summary>
+		/// Native mesh data owned by this layer and released in ReleaseResources.
+		/// </summary>
+		protected unsafe bgx* m_pData;
+
+		protected float[] m_RawData;
+
+		internal unsafe bgx* Data
+		{
+			get
+			{
+				return this.m_pData;
+			}
+		}
+
+		/// <summary>
+		/// Casts NativeLayer to the native grid type, so it is valid only once a native grid layer
+		/// is attached.
+		/// </summary>
+		public unsafe float Transparency
+		{
+			get
+			{
+				return Module1.dwo((NativeGridData*)this.NativeLayer);
+			}
+			set
+			{
+				Module1.dwo((NativeGridData*)this.NativeLayer, value);
+			}
+		}
+
+		public unsafe EnumDrawColorType ShadingColorType
+		{
+			get
+			{
+				return (EnumDrawColorType)Module1.frr((NativeGridData*)this.NativeLayer);
+			}
+			set
+			{
+				Module1.dwo((NativeGridData*)this.NativeLayer, (bbj.bbl)value);
+			}
+		}
+
+		/// <summary>
+		/// Returns the held array itself rather than a copy, so caller changes affect this layer's
+		/// raw data.
+		/// </summary>
+		public float[] GetRawData()
+		{
+			return this.m_RawData;
+		}
+
+		/// <summary>
+		/// The finally makes sure base disposal releases the native layer even when releasing mesh
+		/// data throws.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			try
+			{
+				if (disposing)
+				{
+					this.ReleaseResources();
+				}
+				else
+				{
+					this.ReleaseResources();
+				}
+			}
+			finally
+			{
+				if (disposing)
+				{
+					base.Dispose(true);
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+
+		private void ReleaseResources()
+		{
+			this.fsr();
+		}
+	}
+}

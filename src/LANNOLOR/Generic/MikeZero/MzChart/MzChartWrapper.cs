@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class MzChartWrapper : IDisposable
+	{
+		private unsafe avx* nativeChart;
+
+		private Collection<MzLayerBase> layers;
+
+		/// <summary>
+		/// Only an explicit Dispose disposes the managed layers; the finalizer path frees the
+		/// native chart alone, since other managed objects may already be finalized.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.ReleaseResources();
+			}
+			else
+			{
+				this.ens();
+			}
+		}
+
+		/// <summary>
+		/// Layers are disposed and cleared before the native chart is released.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			using (IEnumerator<MzLayerBase> enumerator = this.layers.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					// The using block only disposes each layer; the body is left empty on purpose.
+					using (enumerator.Current)
+					{
+					}
+				}
+			}
+			this.layers.Clear();
+			this.ens();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

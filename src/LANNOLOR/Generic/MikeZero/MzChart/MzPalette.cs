@@ -1,0 +1,269 @@
+using System;
+using System.Drawing;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class MzPalette : IDisposable
+	{
+		/// <summary>
+		/// Values are cast straight to and from the native palette type, so the numbers must stay
+		/// in step with the native side.
+		/// </summary>
+		public enum MzPaletteType
+		{
+			LINEAR_AUTO = 0,
+			FIXED = 1,
+			LAND_WATER_AUTO = 2,
+			LAND_WATER_FIXED = 3,
+			ANGLE_FIXED = 4
+		}
+
+		private unsafe NativePaletteData* nativePalette;
+
+		/// <summary>
+		/// Reads and writes the native colour slot in place; index is passed through unchecked, so
+		/// it must lie within ColorCount.
+		/// </summary>
+		public unsafe Color this[int index]
+		{
+			get
+			{
+				// The slot holds a packed native colour, read as int and reinterpreted as uint
+				// before unpacking.
+				return MzPalette.Color((uint)(*(int*)Module1.fsd(this.nativePalette, index)));
+			}
+			set
+			{
+				*(int*)Module1.fsd(this.nativePalette, index) = (int)MzPalette.ToNativeColor(value);
+			}
+		}
+
+		public unsafe MzPalette.MzPaletteType PaletteType
+		{
+			get
+			{
+				return (MzPalette.MzPaletteType)Module1.fry(this.nativePalette);
+			}
+			set
+			{
+				Module1.dwo(this.nativePalette, (NativePaletteData.arc)value);
+			}
+		}
+
+		public unsafe int ColorCount
+		{
+			get
+			{
+				return Module1.frx(this.nativePalette);
+			}
+			set
+			{
+				Module1.dwo(this.nativePalette, value);
+			}
+		}
+
+		public unsafe Color LandColor
+		{
+			get
+			{
+				return MzPalette.Color(Module1.frw(this.nativePalette));
+			}
+			set
+			{
+				Module1.dwo(this.nativePalette, MzPalette.ToNativeColor(value));
+			}
+		}
+
+		public unsafe float LandValue
+		{
+			get
+			{
+				return Module1.dwo(this.nativePalette);
+			}
+			set
+			{
+				Module1.dwo(this.nativePalette, value);
+			}
+		}
+
+		/// <summary>
+		/// The native side stores this flag as an integer, so true maps to 1 and false to 0.
+		/// </summary>
+		public unsafe bool LandAbove
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return Module1.fru(this.nativePalette) != 0;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				Module1.dwp(this.nativePalette, (!value) ? 0 : 1);
+			}
+		}
+
+		public unsafe Color DeleteColor
+		{
+			get
+			{
+				return MzPalette.Color(Module1.dwp(this.nativePalette));
+			}
+			set
+			{
+				Module1.dwp(this.nativePalette, MzPalette.ToNativeColor(value));
+			}
+		}
+
+		public unsafe bool IsNiceAutoScaleValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return Module1.dxo(this.nativePalette) != 0;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				Module1.dxo(this.nativePalette, (!value) ? 0 : 1);
+			}
+		}
+
+		/// <summary>
+		/// Read-only here; auto-scaling is driven through PaletteType and
+		/// GenerateValuesIfAutoScaled.
+		/// </summary>
+		public unsafe bool IsAutoScaled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return Module1.eat(this.nativePalette) != 0;
+			}
+		}
+
+		public unsafe bool IsLandIncluded
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return Module1.eas(this.nativePalette) != 0;
+			}
+		}
+
+		public unsafe bool IsLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return Module1.ear(this.nativePalette) != 0;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				Module1.eat(this.nativePalette, (!value) ? 0 : 1);
+			}
+		}
+
+		public unsafe bool IsTopmostValueShown
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return Module1.eaq(this.nativePalette) != 0;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				Module1.eas(this.nativePalette, (!value) ? 0 : 1);
+			}
+		}
+
+		/// <summary>
+		/// Unpacks a colour with red in the low byte, green next and blue above it; any top byte is
+		/// dropped and alpha is always 255. Example: 0x00FF8040 gives R=0x40, G=0x80, B=0xFF.
+		/// </summary>
+		private static Color Color(uint colorRef)
+		{
+			int red = (int)((byte)(colorRef & 255u));
+			int green = (int)((byte)(colorRef >> 8 & 255u));
+			int blue = (int)((byte)(colorRef >> 16));
+			Color result = System.Drawing.Color.FromArgb(red, green, blue);
+			return result;
+		}
+
+		/// <summary>
+		/// Packs a colour as red | green &lt;&lt; 8 | blue &lt;&lt; 16, dropping alpha, so an alpha
+		/// value is lost on a round trip through the palette.
+		/// </summary>
+		private static uint ToNativeColor(Color color)
+		{
+			uint red = (uint)color.R;
+			uint green = (uint)color.G << 8;
+			uint result = red | green | (uint)color.B << 16;
+			return result;
+		}
+
+		/// <summary>
+		/// Returns false when the native reader reports failure; Section is handed to native code
+		/// as a raw pointer.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool ReadPaletteFromPfs(IntPtr Section)
+		{
+			return Module1.fsm(this.nativePalette, (void*)Section) != 0;
+		}
+
+		public unsafe void WritePaletteToPfs(IntPtr hPfs)
+		{
+			Module1.dwo(this.nativePalette, (void*)hPfs);
+		}
+
+		public unsafe void DeleteContents()
+		{
+			Module1.fsc(this.nativePalette);
+		}
+
+		/// <summary>
+		/// Argument order is max then min.
+		/// </summary>
+		public unsafe void GenerateValuesIfAutoScaled(double max, double min)
+		{
+			Module1.dwo(this.nativePalette, max, min);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool IsLandValue(float fValue)
+		{
+			return Module1.frv(this.nativePalette, fValue) != 0;
+		}
+
+		/// <summary>
+		/// Exposes the native palette pointer with no ownership transfer; it becomes invalid once
+		/// this palette is disposed.
+		/// </summary>
+		public unsafe void* ToPointer()
+		{
+			return (void*)this.nativePalette;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			this.ReleaseResources();
+		}
+
+		private void ReleaseResources()
+		{
+			this.ebx();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

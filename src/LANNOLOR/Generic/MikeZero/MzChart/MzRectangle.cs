@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class MzRectangle : IDisposable
+	{
+		/// <summary>
+		/// Width and Height are read from the native rectangle on every access, so NativeHandle
+		/// must point to a live native rectangle before either is used.
+		/// </summary>
+		public unsafe double Width
+		{
+			get
+			{
+				return Module1.frq(this.NativeHandle);
+			}
+		}
+
+		public unsafe double Height
+		{
+			get
+			{
+				return Module1.dwp(this.NativeHandle);
+			}
+		}
+
+		internal unsafe NativeRectangleData* NativeHandle;
+
+		/// <summary>
+		/// Both the explicit and finalizer paths release the native rectangle, since disposing is
+		/// ignored.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			this.ReleaseResources();
+		}
+
+		private void ReleaseResources()
+		{
+			this.ebk();
+		}
+
+		/// <summary>
+		/// Suppressing finalization keeps the native release from running a second time after an
+		/// explicit Dispose.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

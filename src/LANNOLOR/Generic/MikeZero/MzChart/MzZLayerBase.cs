@@ -1,0 +1,24 @@
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class MzZLayerBase : MzLayerBase
+	{
+		/// <summary>
+		/// Reads and writes go to the native object returned by eby on every access.
+		/// </summary>
+		public unsafe float TransparencyIntensity
+		{
+			get
+			{
+				return Module1.dwo(this.eby());
+			}
+			set
+			{
+				Module1.dwo(this.eby(), value);
+			}
+		}
+
+		public MzZLayerBase()
+		{
+		}
+	}
+}

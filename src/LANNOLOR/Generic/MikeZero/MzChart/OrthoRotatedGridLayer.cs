@@ -1,0 +1,89 @@
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace LANNOLOR.Generic.MikeZero.MzChart
+{
+	public partial class OrthoRotatedGridLayer : MzZLayerBase
+	{
+		private unsafe bjb* nativeGrid;
+
+		private float[] rawData;
+
+		internal unsafe bjb* Data
+		{
+			get
+			{
+				return this.nativeGrid;
+			}
+		}
+
+		/// <summary>
+		/// Always reports true whether or not data was loaded.
+		/// </summary>
+		public bool HasData
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return true;
+			}
+		}
+
+		public float[] GetRawData()
+		{
+			return this.rawData;
+		}
+
+		/// <summary>
+		/// On the finalizer path the pinned handle is left alone and only native grid data is
+		/// freed.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			try
+			{
+				if (disposing)
+				{
+					this.ReleaseResources();
+				}
+				else
+				{
+					this.fst();
+				}
+			}
+			finally
+			{
+				if (disposing)
+				{
+					base.Dispose(true);
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+
+		private NativeMeshData.arr dataRange;
+
+		private NativeMeshData.arq dataHeader;
+
+		private bool dataLoaded;
+
+		/// <summary>
+		/// Pins rawData for native access; it must be freed exactly once, which the IsAllocated
+		/// check guards.
+		/// </summary>
+		private GCHandle dataHandle;
+
+		private void ReleaseResources()
+		{
+			if (this.dataHandle.IsAllocated)
+			{
+				this.dataHandle.Free();
+			}
+			this.fst();
+		}
+	}
+}
