@@ -60,5 +60,14 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			this.fsq();
 		}
+
+		private unsafe void fsq()
+		{
+			if (this.nativeData != null)
+			{
+				Module1.del(this.nativeData);
+				this.nativeData = null;
+			}
+		}
 	}
 }

@@ -13,6 +13,22 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		protected float[] m_RawData;
 
+		/// <summary>
+		/// Loads the mesh file into native mesh data, copies its values as raw data and attaches a
+		/// native layer of the layer's own.
+		/// </summary>
+		public unsafe MeshFileLayer(string filePath)
+		{
+			this.m_pData = Module1.rdm(filePath);
+			float* values = Module1.mzv(this.m_pData, out int count);
+			this.m_RawData = new ReadOnlySpan<float>(values, count).ToArray();
+			this.NativeLayer = Module1.nly();
+		}
+
+		public MeshFileLayer()
+		{
+		}
+
 		internal unsafe bgx* Data
 		{
 			get
@@ -92,6 +108,15 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		private void ReleaseResources()
 		{
 			this.fsr();
+		}
+
+		private unsafe void fsr()
+		{
+			if (this.m_pData != null)
+			{
+				Module1.del(this.m_pData);
+				this.m_pData = null;
+			}
 		}
 	}
 }

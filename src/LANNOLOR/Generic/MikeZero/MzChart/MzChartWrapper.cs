@@ -13,6 +13,30 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private Collection<MzLayerBase> layers;
 
+		public unsafe MzChartWrapper()
+		{
+			this.nativeChart = Module1.nch();
+			this.layers = new Collection<MzLayerBase>();
+		}
+
+		~MzChartWrapper()
+		{
+			this.Dispose(false);
+		}
+
+		/// <summary>
+		/// Gives a layer without a native layer one of its own and keeps the layer, so that Dispose
+		/// disposes it.
+		/// </summary>
+		public unsafe void AddLayer(MzLayerBase layer)
+		{
+			if (layer.NativeLayer == null)
+			{
+				layer.NativeLayer = Module1.nly();
+			}
+			this.layers.Add(layer);
+		}
+
 		/// <summary>
 		/// Only an explicit Dispose disposes the managed layers; the finalizer path frees the
 		/// native chart alone, since other managed objects may already be finalized.
@@ -47,6 +71,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 			this.layers.Clear();
 			this.ens();
+		}
+
+		private unsafe void ens()
+		{
+			Module1.del(this.nativeChart);
+			this.nativeChart = null;
 		}
 
 		public void Dispose()

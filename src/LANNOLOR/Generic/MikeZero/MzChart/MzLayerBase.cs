@@ -17,6 +17,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			this.NativeLayer = null;
 		}
 
+		~MzLayerBase()
+		{
+			this.Dispose(false);
+		}
+
 		/// <summary>
 		/// The disposing flag is ignored, so native release runs the same way from Dispose and from
 		/// a finalizer.
@@ -30,6 +35,15 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		private void ReleaseResources()
 		{
 			this.ebu();
+		}
+
+		private unsafe void ebu()
+		{
+			if (this.NativeLayer != null)
+			{
+				Module1.del(this.NativeLayer);
+				this.NativeLayer = null;
+			}
 		}
 
 		public void Dispose()

@@ -22,6 +22,16 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private unsafe NativePaletteData* nativePalette;
 
+		public unsafe MzPalette()
+		{
+			this.nativePalette = Module1.npl();
+		}
+
+		~MzPalette()
+		{
+			this.Dispose(false);
+		}
+
 		/// <summary>
 		/// Reads and writes the native colour slot in place; index is passed through unchecked, so
 		/// it must lie within ColorCount.
@@ -258,6 +268,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		private void ReleaseResources()
 		{
 			this.ebx();
+		}
+
+		private unsafe void ebx()
+		{
+			Module1.del(this.nativePalette);
+			this.nativePalette = null;
 		}
 
 		public void Dispose()

@@ -28,6 +28,16 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		internal unsafe NativeRectangleData* NativeHandle;
 
+		public unsafe MzRectangle(double left, double top, double right, double bottom)
+		{
+			this.NativeHandle = Module1.nrc(left, top, right, bottom);
+		}
+
+		~MzRectangle()
+		{
+			this.Dispose(false);
+		}
+
 		/// <summary>
 		/// Both the explicit and finalizer paths release the native rectangle, since disposing is
 		/// ignored.
@@ -41,6 +51,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		private void ReleaseResources()
 		{
 			this.ebk();
+		}
+
+		private unsafe void ebk()
+		{
+			Module1.del(this.NativeHandle);
+			this.NativeHandle = null;
 		}
 
 		/// <summary>

@@ -20,5 +20,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		public MzZLayerBase()
 		{
 		}
+
+		private unsafe bbj* eby()
+		{
+			return (bbj*)this.NativeLayer;
+		}
 	}
 }

@@ -85,5 +85,14 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 			this.fst();
 		}
+
+		private unsafe void fst()
+		{
+			if (this.nativeGrid != null)
+			{
+				Module1.del(this.nativeGrid);
+				this.nativeGrid = null;
+			}
+		}
 	}
 }
