@@ -14,7 +14,7 @@ internal static unsafe class Module1
 {
 	private struct Palette
 	{
-		public NativePaletteData.arc type;
+		public NativePaletteData.PaletteType type;
 		public int count;
 		public int* colors;
 		public float* values;
@@ -31,7 +31,7 @@ internal static unsafe class Module1
 	{
 		public float transparencyIntensity;
 		public float transparency;
-		public bbj.bbl shadingColorType;
+		public NativeZLayerData.DrawColorType shadingColorType;
 		public double nycRotation;
 		public int utmGrid;
 		public int lonLatGrid;
@@ -72,9 +72,9 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Creates a native chart.</summary>
-	internal static avx* nch()
+	internal static NativeChartData* nch()
 	{
-		return Alloc<avx>();
+		return Alloc<NativeChartData>();
 	}
 
 	/// <summary>Creates a native layer, one block that each layer cast lands in.</summary>
@@ -114,7 +114,7 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Frees native mesh data with its values.</summary>
-	internal static void del(bgx* mesh)
+	internal static void del(NativeMeshFileData* mesh)
 	{
 		if (mesh != null)
 		{
@@ -124,7 +124,7 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Reads a mesh file in the text layout (node count first, then "id x y z [code]" a node); the z values are its values.</summary>
-	internal static bgx* rdm(string filePath)
+	internal static NativeMeshFileData* rdm(string filePath)
 	{
 		string[] lines = File.ReadAllLines(filePath);
 		float[] z = new float[int.Parse(Fields(lines[0])[0], CultureInfo.InvariantCulture)];
@@ -132,15 +132,15 @@ internal static unsafe class Module1
 		{
 			z[i] = float.Parse(Fields(lines[1 + i])[3], CultureInfo.InvariantCulture);
 		}
-		Mesh* mesh = (Mesh*)Alloc<bgx>();
+		Mesh* mesh = (Mesh*)Alloc<NativeMeshFileData>();
 		mesh->count = z.Length;
 		mesh->values = Resize<float>(null, 0, z.Length);
 		z.CopyTo(new Span<float>(mesh->values, z.Length));
-		return (bgx*)mesh;
+		return (NativeMeshFileData*)mesh;
 	}
 
 	/// <summary>Returns the mesh's values and their count.</summary>
-	internal static float* mzv(bgx* mesh, out int count)
+	internal static float* mzv(NativeMeshFileData* mesh, out int count)
 	{
 		count = ((Mesh*)mesh)->count;
 		return ((Mesh*)mesh)->values;
@@ -151,12 +151,12 @@ internal static unsafe class Module1
 		return line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 	}
 
-	internal static float dwo(bbj* layer)
+	internal static float dwo(NativeZLayerData* layer)
 	{
 		return ((Layer*)layer)->transparencyIntensity;
 	}
 
-	internal static void dwo(bbj* layer, float value)
+	internal static void dwo(NativeZLayerData* layer, float value)
 	{
 		((Layer*)layer)->transparencyIntensity = value;
 	}
@@ -171,27 +171,27 @@ internal static unsafe class Module1
 		((Layer*)layer)->transparency = value;
 	}
 
-	internal static bbj.bbl frr(NativeGridData* layer)
+	internal static NativeZLayerData.DrawColorType frr(NativeGridData* layer)
 	{
 		return ((Layer*)layer)->shadingColorType;
 	}
 
-	internal static void dwo(NativeGridData* layer, bbj.bbl value)
+	internal static void dwo(NativeGridData* layer, NativeZLayerData.DrawColorType value)
 	{
 		((Layer*)layer)->shadingColorType = value;
 	}
 
-	internal static void dwo(bic* layer, double nycRotation)
+	internal static void dwo(NativeGeoGridData* layer, double nycRotation)
 	{
 		((Layer*)layer)->nycRotation = nycRotation;
 	}
 
-	internal static void dwo(bic* layer, int enable)
+	internal static void dwo(NativeGeoGridData* layer, int enable)
 	{
 		((Layer*)layer)->utmGrid = enable;
 	}
 
-	internal static void dwp(bic* layer, int enable)
+	internal static void dwp(NativeGeoGridData* layer, int enable)
 	{
 		((Layer*)layer)->lonLatGrid = enable;
 	}
@@ -217,12 +217,12 @@ internal static unsafe class Module1
 		return ((Palette*)p)->colors + index;
 	}
 
-	internal static NativePaletteData.arc fry(NativePaletteData* p)
+	internal static NativePaletteData.PaletteType fry(NativePaletteData* p)
 	{
 		return ((Palette*)p)->type;
 	}
 
-	internal static void dwo(NativePaletteData* p, NativePaletteData.arc type)
+	internal static void dwo(NativePaletteData* p, NativePaletteData.PaletteType type)
 	{
 		((Palette*)p)->type = type;
 	}
@@ -321,14 +321,14 @@ internal static unsafe class Module1
 
 	internal static int eat(NativePaletteData* p)
 	{
-		NativePaletteData.arc type = ((Palette*)p)->type;
-		return (type == NativePaletteData.arc.LINEAR_AUTO || type == NativePaletteData.arc.LAND_WATER_AUTO) ? 1 : 0;
+		NativePaletteData.PaletteType type = ((Palette*)p)->type;
+		return (type == NativePaletteData.PaletteType.LINEAR_AUTO || type == NativePaletteData.PaletteType.LAND_WATER_AUTO) ? 1 : 0;
 	}
 
 	internal static int eas(NativePaletteData* p)
 	{
-		NativePaletteData.arc type = ((Palette*)p)->type;
-		return (type == NativePaletteData.arc.LAND_WATER_AUTO || type == NativePaletteData.arc.LAND_WATER_FIXED) ? 1 : 0;
+		NativePaletteData.PaletteType type = ((Palette*)p)->type;
+		return (type == NativePaletteData.PaletteType.LAND_WATER_AUTO || type == NativePaletteData.PaletteType.LAND_WATER_FIXED) ? 1 : 0;
 	}
 
 	/// <summary>
@@ -418,7 +418,7 @@ internal static unsafe class Module1
 		dwo(p, count);
 		colors.CopyTo(new Span<int>(palette->colors, count));
 		values.CopyTo(new Span<float>(palette->values, values.Length));
-		palette->type = (NativePaletteData.arc)type;
+		palette->type = (NativePaletteData.PaletteType)type;
 		palette->landColor = landColor;
 		palette->landValue = landValue;
 		palette->landAbove = landAbove;

@@ -5,34 +5,34 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
-internal struct avx
+internal struct NativeChartData
 {
 	private long data;
 }
 [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
-internal struct bic
+internal struct NativeGeoGridData
 {
 	private long data;
 }
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
-public struct bgx
+public struct NativeMeshFileData
 {
 	private long data;
 }
 [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
-internal struct bjb
+internal struct NativeRotatedGridData
 {
 	private long data;
 }
 [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
-internal struct bbj
+internal struct NativeZLayerData
 {
 	private long data;
 
 	/// <summary>
 	/// Colour drawing types, in step with EnumDrawColorType.
 	/// </summary>
-	public enum bbl
+	public enum DrawColorType
 	{
 		E_COPY_COLORS = 0,
 		E_COPY_COLORS_WITH_TRANSPARENCY = 1,
@@ -44,7 +44,7 @@ internal partial struct NativePaletteData
 	/// <summary>
 	/// Palette types, in step with MzPalette.MzPaletteType.
 	/// </summary>
-	public enum arc
+	public enum PaletteType
 	{
 		LINEAR_AUTO = 0,
 		FIXED = 1,
@@ -56,13 +56,13 @@ internal partial struct NativePaletteData
 internal partial struct NativeMeshData
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
-	internal struct arr
+	internal struct NativeMeshRangeData
 	{
 		private long data;
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
-	internal struct arq
+	internal struct NativeMeshHeaderData
 	{
 		private long data;
 	}

@@ -50,9 +50,9 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// <summary>
 		/// Range, header and load flag describe the data loaded into the native series.
 		/// </summary>
-		private NativeMeshData.arr dataRange;
+		private NativeMeshData.NativeMeshRangeData dataRange;
 
-		private NativeMeshData.arq dataHeader;
+		private NativeMeshData.NativeMeshHeaderData dataHeader;
 
 		private bool dataLoaded;
 

@@ -9,7 +9,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// <summary>
 		/// Native mesh data owned by this layer and released in ReleaseResources.
 		/// </summary>
-		protected unsafe bgx* m_pData;
+		protected unsafe NativeMeshFileData* m_pData;
 
 		protected float[] m_RawData;
 
@@ -29,7 +29,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 		}
 
-		internal unsafe bgx* Data
+		internal unsafe NativeMeshFileData* Data
 		{
 			get
 			{
@@ -61,7 +61,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 			set
 			{
-				Module1.dwo((NativeGridData*)this.NativeLayer, (bbj.bbl)value);
+				Module1.dwo((NativeGridData*)this.NativeLayer, (NativeZLayerData.DrawColorType)value);
 			}
 		}
 

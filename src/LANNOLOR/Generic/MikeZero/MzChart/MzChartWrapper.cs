@@ -9,7 +9,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 {
 	public partial class MzChartWrapper : IDisposable
 	{
-		private unsafe avx* nativeChart;
+		private unsafe NativeChartData* nativeChart;
 
 		private Collection<MzLayerBase> layers;
 

@@ -58,7 +58,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 			set
 			{
-				Module1.dwo(this.nativePalette, (NativePaletteData.arc)value);
+				Module1.dwo(this.nativePalette, (NativePaletteData.PaletteType)value);
 			}
 		}
 

@@ -21,9 +21,9 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 		}
 
-		private unsafe bbj* eby()
+		private unsafe NativeZLayerData* eby()
 		{
-			return (bbj*)this.NativeLayer;
+			return (NativeZLayerData*)this.NativeLayer;
 		}
 	}
 }

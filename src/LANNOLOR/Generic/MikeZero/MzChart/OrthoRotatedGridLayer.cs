@@ -5,11 +5,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 {
 	public partial class OrthoRotatedGridLayer : MzZLayerBase
 	{
-		private unsafe bjb* nativeGrid;
+		private unsafe NativeRotatedGridData* nativeGrid;
 
 		private float[] rawData;
 
-		internal unsafe bjb* Data
+		internal unsafe NativeRotatedGridData* Data
 		{
 			get
 			{
@@ -65,9 +65,9 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 		}
 
-		private NativeMeshData.arr dataRange;
+		private NativeMeshData.NativeMeshRangeData dataRange;
 
-		private NativeMeshData.arq dataHeader;
+		private NativeMeshData.NativeMeshHeaderData dataHeader;
 
 		private bool dataLoaded;
 
