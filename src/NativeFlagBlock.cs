@@ -19,6 +19,6 @@ internal struct NativeFlagBlock
 	[SpecialName]
 	public unsafe static void InitializeFlags(NativeFlagBlock* block)
 	{
-		Module1.dwo(block, true, 0ul);
+		Module1.InitializeFlags(block, true, 0ul);
 	}
 }

@@ -2,7 +2,7 @@
 // each native object in unmanaged memory of its declared struct's size and does the work that the
 // wrapper asks of it. It draws nothing. Two outside pieces are replaced as well: a PFS section handle
 // is GCHandle.ToIntPtr of an IDictionary<string, string> of keywords and their text, and a mesh file
-// is read in one plain text layout (see rdm).
+// is read in one plain text layout (see ReadMesh).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -72,25 +72,25 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Creates a native chart.</summary>
-	internal static NativeChartData* nch()
+	internal static NativeChartData* CreateChart()
 	{
 		return Alloc<NativeChartData>();
 	}
 
 	/// <summary>Creates a native layer, one block that each layer cast lands in.</summary>
-	internal static NativeLayerData* nly()
+	internal static NativeLayerData* CreateLayer()
 	{
 		return (NativeLayerData*)Alloc<NativeGridData>();
 	}
 
 	/// <summary>Creates a native palette.</summary>
-	internal static NativePaletteData* npl()
+	internal static NativePaletteData* CreatePalette()
 	{
 		return Alloc<NativePaletteData>();
 	}
 
 	/// <summary>Creates a native rectangle holding the four sides.</summary>
-	internal static NativeRectangleData* nrc(double left, double top, double right, double bottom)
+	internal static NativeRectangleData* CreateRectangle(double left, double top, double right, double bottom)
 	{
 		Rectangle* rectangle = (Rectangle*)Alloc<NativeRectangleData>();
 		*rectangle = new Rectangle { left = left, top = top, right = right, bottom = bottom };
@@ -98,23 +98,23 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Frees a native object that holds no blocks of its own; null is ignored.</summary>
-	internal static void del(void* native)
+	internal static void Delete(void* native)
 	{
 		NativeMemory.Free(native);
 	}
 
 	/// <summary>Frees a native palette with its colour and value blocks.</summary>
-	internal static void del(NativePaletteData* p)
+	internal static void Delete(NativePaletteData* p)
 	{
 		if (p != null)
 		{
-			fsc(p);
+			DeleteContents(p);
 		}
 		NativeMemory.Free(p);
 	}
 
 	/// <summary>Frees native mesh data with its values.</summary>
-	internal static void del(NativeMeshFileData* mesh)
+	internal static void Delete(NativeMeshFileData* mesh)
 	{
 		if (mesh != null)
 		{
@@ -124,7 +124,7 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Reads a mesh file in the text layout (node count first, then "id x y z [code]" a node); the z values are its values.</summary>
-	internal static NativeMeshFileData* rdm(string filePath)
+	internal static NativeMeshFileData* ReadMesh(string filePath)
 	{
 		string[] lines = File.ReadAllLines(filePath);
 		float[] z = new float[int.Parse(Fields(lines[0])[0], CultureInfo.InvariantCulture)];
@@ -140,7 +140,7 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>Returns the mesh's values and their count.</summary>
-	internal static float* mzv(NativeMeshFileData* mesh, out int count)
+	internal static float* GetMeshValues(NativeMeshFileData* mesh, out int count)
 	{
 		count = ((Mesh*)mesh)->count;
 		return ((Mesh*)mesh)->values;
@@ -151,83 +151,83 @@ internal static unsafe class Module1
 		return line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 	}
 
-	internal static float dwo(NativeZLayerData* layer)
+	internal static float GetTransparencyIntensity(NativeZLayerData* layer)
 	{
 		return ((Layer*)layer)->transparencyIntensity;
 	}
 
-	internal static void dwo(NativeZLayerData* layer, float value)
+	internal static void SetTransparencyIntensity(NativeZLayerData* layer, float value)
 	{
 		((Layer*)layer)->transparencyIntensity = value;
 	}
 
-	internal static float dwo(NativeGridData* layer)
+	internal static float GetTransparency(NativeGridData* layer)
 	{
 		return ((Layer*)layer)->transparency;
 	}
 
-	internal static void dwo(NativeGridData* layer, float value)
+	internal static void SetTransparency(NativeGridData* layer, float value)
 	{
 		((Layer*)layer)->transparency = value;
 	}
 
-	internal static NativeZLayerData.DrawColorType frr(NativeGridData* layer)
+	internal static NativeZLayerData.DrawColorType GetShadingColorType(NativeGridData* layer)
 	{
 		return ((Layer*)layer)->shadingColorType;
 	}
 
-	internal static void dwo(NativeGridData* layer, NativeZLayerData.DrawColorType value)
+	internal static void SetShadingColorType(NativeGridData* layer, NativeZLayerData.DrawColorType value)
 	{
 		((Layer*)layer)->shadingColorType = value;
 	}
 
-	internal static void dwo(NativeGeoGridData* layer, double nycRotation)
+	internal static void SetNYCRotation(NativeGeoGridData* layer, double nycRotation)
 	{
 		((Layer*)layer)->nycRotation = nycRotation;
 	}
 
-	internal static void dwo(NativeGeoGridData* layer, int enable)
+	internal static void EnableUtmGrid(NativeGeoGridData* layer, int enable)
 	{
 		((Layer*)layer)->utmGrid = enable;
 	}
 
-	internal static void dwp(NativeGeoGridData* layer, int enable)
+	internal static void EnableLonLatGrid(NativeGeoGridData* layer, int enable)
 	{
 		((Layer*)layer)->lonLatGrid = enable;
 	}
 
-	internal static double frq(NativeRectangleData* rectangle)
+	internal static double GetWidth(NativeRectangleData* rectangle)
 	{
 		return ((Rectangle*)rectangle)->right - ((Rectangle*)rectangle)->left;
 	}
 
-	internal static double dwp(NativeRectangleData* rectangle)
+	internal static double GetHeight(NativeRectangleData* rectangle)
 	{
 		return ((Rectangle*)rectangle)->bottom - ((Rectangle*)rectangle)->top;
 	}
 
-	internal static void dwo(NativeFlagBlock* block, bool flag, ulong value)
+	internal static void InitializeFlags(NativeFlagBlock* block, bool flag, ulong value)
 	{
 		((Flags*)block)->flag = flag ? 1 : 0;
 		((Flags*)block)->value = value;
 	}
 
-	internal static int* fsd(NativePaletteData* p, int index)
+	internal static int* GetColorSlot(NativePaletteData* p, int index)
 	{
 		return ((Palette*)p)->colors + index;
 	}
 
-	internal static NativePaletteData.PaletteType fry(NativePaletteData* p)
+	internal static NativePaletteData.PaletteType GetPaletteType(NativePaletteData* p)
 	{
 		return ((Palette*)p)->type;
 	}
 
-	internal static void dwo(NativePaletteData* p, NativePaletteData.PaletteType type)
+	internal static void SetPaletteType(NativePaletteData* p, NativePaletteData.PaletteType type)
 	{
 		((Palette*)p)->type = type;
 	}
 
-	internal static int frx(NativePaletteData* p)
+	internal static int GetColorCount(NativePaletteData* p)
 	{
 		return ((Palette*)p)->count;
 	}
@@ -236,7 +236,7 @@ internal static unsafe class Module1
 	/// Sets the colour count: the colour block keeps the colours that fit and new slots are black;
 	/// the value block follows with one class limit fewer.
 	/// </summary>
-	internal static void dwo(NativePaletteData* p, int count)
+	internal static void SetColorCount(NativePaletteData* p, int count)
 	{
 		Palette* palette = (Palette*)p;
 		palette->colors = Resize(palette->colors, palette->count, count);
@@ -249,83 +249,83 @@ internal static unsafe class Module1
 		return Math.Max(colorCount - 1, 0);
 	}
 
-	internal static uint frw(NativePaletteData* p)
+	internal static uint GetLandColor(NativePaletteData* p)
 	{
 		return ((Palette*)p)->landColor;
 	}
 
-	internal static void dwo(NativePaletteData* p, uint landColor)
+	internal static void SetLandColor(NativePaletteData* p, uint landColor)
 	{
 		((Palette*)p)->landColor = landColor;
 	}
 
-	internal static float dwo(NativePaletteData* p)
+	internal static float GetLandValue(NativePaletteData* p)
 	{
 		return ((Palette*)p)->landValue;
 	}
 
-	internal static void dwo(NativePaletteData* p, float landValue)
+	internal static void SetLandValue(NativePaletteData* p, float landValue)
 	{
 		((Palette*)p)->landValue = landValue;
 	}
 
-	internal static int fru(NativePaletteData* p)
+	internal static int GetLandAbove(NativePaletteData* p)
 	{
 		return ((Palette*)p)->landAbove;
 	}
 
-	internal static void dwp(NativePaletteData* p, int landAbove)
+	internal static void SetLandAbove(NativePaletteData* p, int landAbove)
 	{
 		((Palette*)p)->landAbove = landAbove;
 	}
 
-	internal static uint dwp(NativePaletteData* p)
+	internal static uint GetDeleteColor(NativePaletteData* p)
 	{
 		return ((Palette*)p)->deleteColor;
 	}
 
-	internal static void dwp(NativePaletteData* p, uint deleteColor)
+	internal static void SetDeleteColor(NativePaletteData* p, uint deleteColor)
 	{
 		((Palette*)p)->deleteColor = deleteColor;
 	}
 
-	internal static int dxo(NativePaletteData* p)
+	internal static int GetNiceAutoScaleValues(NativePaletteData* p)
 	{
 		return ((Palette*)p)->niceValues;
 	}
 
-	internal static void dxo(NativePaletteData* p, int niceValues)
+	internal static void SetNiceAutoScaleValues(NativePaletteData* p, int niceValues)
 	{
 		((Palette*)p)->niceValues = niceValues;
 	}
 
-	internal static int ear(NativePaletteData* p)
+	internal static int GetLocked(NativePaletteData* p)
 	{
 		return ((Palette*)p)->locked;
 	}
 
-	internal static void eat(NativePaletteData* p, int locked)
+	internal static void SetLocked(NativePaletteData* p, int locked)
 	{
 		((Palette*)p)->locked = locked;
 	}
 
-	internal static int eaq(NativePaletteData* p)
+	internal static int GetTopmostValueShown(NativePaletteData* p)
 	{
 		return ((Palette*)p)->topmostShown;
 	}
 
-	internal static void eas(NativePaletteData* p, int topmostShown)
+	internal static void SetTopmostValueShown(NativePaletteData* p, int topmostShown)
 	{
 		((Palette*)p)->topmostShown = topmostShown;
 	}
 
-	internal static int eat(NativePaletteData* p)
+	internal static int IsAutoScaled(NativePaletteData* p)
 	{
 		NativePaletteData.PaletteType type = ((Palette*)p)->type;
 		return (type == NativePaletteData.PaletteType.LINEAR_AUTO || type == NativePaletteData.PaletteType.LAND_WATER_AUTO) ? 1 : 0;
 	}
 
-	internal static int eas(NativePaletteData* p)
+	internal static int IsLandIncluded(NativePaletteData* p)
 	{
 		NativePaletteData.PaletteType type = ((Palette*)p)->type;
 		return (type == NativePaletteData.PaletteType.LAND_WATER_AUTO || type == NativePaletteData.PaletteType.LAND_WATER_FIXED) ? 1 : 0;
@@ -336,10 +336,10 @@ internal static unsafe class Module1
 	/// not locked; with nice values the step is rounded up to 1, 2 or 5 times a power of ten and the
 	/// limits are the multiples of that step that follow min.
 	/// </summary>
-	internal static void dwo(NativePaletteData* p, double max, double min)
+	internal static void GenerateValuesIfAutoScaled(NativePaletteData* p, double max, double min)
 	{
 		Palette* palette = (Palette*)p;
-		if (eat(p) == 0 || palette->locked != 0)
+		if (IsAutoScaled(p) == 0 || palette->locked != 0)
 		{
 			return;
 		}
@@ -360,23 +360,23 @@ internal static unsafe class Module1
 		}
 	}
 
-	internal static int frv(NativePaletteData* p, float value)
+	internal static int IsLandValue(NativePaletteData* p, float value)
 	{
 		Palette* palette = (Palette*)p;
-		if (eas(p) == 0)
+		if (IsLandIncluded(p) == 0)
 		{
 			return 0;
 		}
 		return (palette->landAbove != 0 ? value >= palette->landValue : value <= palette->landValue) ? 1 : 0;
 	}
 
-	internal static void fsc(NativePaletteData* p)
+	internal static void DeleteContents(NativePaletteData* p)
 	{
-		dwo(p, 0);
+		SetColorCount(p, 0);
 	}
 
 	/// <summary>Writes every setting, the colours and the values into the section's keywords.</summary>
-	internal static void dwo(NativePaletteData* p, void* hPfs)
+	internal static void WritePaletteToPfs(NativePaletteData* p, void* hPfs)
 	{
 		Palette* palette = (Palette*)p;
 		IDictionary<string, string> section = Section(hPfs);
@@ -397,7 +397,7 @@ internal static unsafe class Module1
 	/// Reads the palette back from the section's keywords; returns 0 and changes nothing when the
 	/// handle is zero or a keyword is missing or unreadable.
 	/// </summary>
-	internal static int fsm(NativePaletteData* p, void* section)
+	internal static int ReadPaletteFromPfs(NativePaletteData* p, void* section)
 	{
 		if (section == null)
 		{
@@ -415,7 +415,7 @@ internal static unsafe class Module1
 			return 0;
 		}
 		Palette* palette = (Palette*)p;
-		dwo(p, count);
+		SetColorCount(p, count);
 		colors.CopyTo(new Span<int>(palette->colors, count));
 		values.CopyTo(new Span<float>(palette->values, values.Length));
 		palette->type = (NativePaletteData.PaletteType)type;

@@ -65,7 +65,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			if (this.nativeData != null)
 			{
-				Module1.del(this.nativeData);
+				Module1.Delete(this.nativeData);
 				this.nativeData = null;
 			}
 		}

@@ -11,7 +11,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		public unsafe void SetNYCRotation(double dNYCRotation)
 		{
-			Module1.dwo((NativeGeoGridData*)this.NativeLayer, dNYCRotation);
+			Module1.SetNYCRotation((NativeGeoGridData*)this.NativeLayer, dNYCRotation);
 		}
 
 		/// <summary>
@@ -19,12 +19,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		public unsafe void EnableUtmGrid([param: MarshalAs(UnmanagedType.U1)] bool bEnable)
 		{
-			Module1.dwo((NativeGeoGridData*)this.NativeLayer, (!bEnable) ? 0 : 1);
+			Module1.EnableUtmGrid((NativeGeoGridData*)this.NativeLayer, (!bEnable) ? 0 : 1);
 		}
 
 		public unsafe void EnableLonLatGrid([param: MarshalAs(UnmanagedType.U1)] bool bEnable)
 		{
-			Module1.dwp((NativeGeoGridData*)this.NativeLayer, (!bEnable) ? 0 : 1);
+			Module1.EnableLonLatGrid((NativeGeoGridData*)this.NativeLayer, (!bEnable) ? 0 : 1);
 		}
 
 		/// <summary>

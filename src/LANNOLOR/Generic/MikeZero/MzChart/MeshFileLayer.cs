@@ -19,10 +19,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		public unsafe MeshFileLayer(string filePath)
 		{
-			this.m_pData = Module1.rdm(filePath);
-			float* values = Module1.mzv(this.m_pData, out int count);
+			this.m_pData = Module1.ReadMesh(filePath);
+			float* values = Module1.GetMeshValues(this.m_pData, out int count);
 			this.m_RawData = new ReadOnlySpan<float>(values, count).ToArray();
-			this.NativeLayer = Module1.nly();
+			this.NativeLayer = Module1.CreateLayer();
 		}
 
 		public MeshFileLayer()
@@ -45,11 +45,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return Module1.dwo((NativeGridData*)this.NativeLayer);
+				return Module1.GetTransparency((NativeGridData*)this.NativeLayer);
 			}
 			set
 			{
-				Module1.dwo((NativeGridData*)this.NativeLayer, value);
+				Module1.SetTransparency((NativeGridData*)this.NativeLayer, value);
 			}
 		}
 
@@ -57,11 +57,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return (EnumDrawColorType)Module1.frr((NativeGridData*)this.NativeLayer);
+				return (EnumDrawColorType)Module1.GetShadingColorType((NativeGridData*)this.NativeLayer);
 			}
 			set
 			{
-				Module1.dwo((NativeGridData*)this.NativeLayer, (NativeZLayerData.DrawColorType)value);
+				Module1.SetShadingColorType((NativeGridData*)this.NativeLayer, (NativeZLayerData.DrawColorType)value);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			if (this.m_pData != null)
 			{
-				Module1.del(this.m_pData);
+				Module1.Delete(this.m_pData);
 				this.m_pData = null;
 			}
 		}

@@ -15,7 +15,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		public unsafe MzChartWrapper()
 		{
-			this.nativeChart = Module1.nch();
+			this.nativeChart = Module1.CreateChart();
 			this.layers = new Collection<MzLayerBase>();
 		}
 
@@ -32,7 +32,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			if (layer.NativeLayer == null)
 			{
-				layer.NativeLayer = Module1.nly();
+				layer.NativeLayer = Module1.CreateLayer();
 			}
 			this.layers.Add(layer);
 		}
@@ -75,7 +75,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private unsafe void ens()
 		{
-			Module1.del(this.nativeChart);
+			Module1.Delete(this.nativeChart);
 			this.nativeChart = null;
 		}
 

@@ -41,7 +41,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			if (this.NativeLayer != null)
 			{
-				Module1.del(this.NativeLayer);
+				Module1.Delete(this.NativeLayer);
 				this.NativeLayer = null;
 			}
 		}

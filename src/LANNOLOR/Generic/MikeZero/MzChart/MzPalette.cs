@@ -24,7 +24,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		public unsafe MzPalette()
 		{
-			this.nativePalette = Module1.npl();
+			this.nativePalette = Module1.CreatePalette();
 		}
 
 		~MzPalette()
@@ -42,11 +42,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			{
 				// The slot holds a packed native colour, read as int and reinterpreted as uint
 				// before unpacking.
-				return MzPalette.Color((uint)(*(int*)Module1.fsd(this.nativePalette, index)));
+				return MzPalette.Color((uint)(*(int*)Module1.GetColorSlot(this.nativePalette, index)));
 			}
 			set
 			{
-				*(int*)Module1.fsd(this.nativePalette, index) = (int)MzPalette.ToNativeColor(value);
+				*(int*)Module1.GetColorSlot(this.nativePalette, index) = (int)MzPalette.ToNativeColor(value);
 			}
 		}
 
@@ -54,11 +54,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return (MzPalette.MzPaletteType)Module1.fry(this.nativePalette);
+				return (MzPalette.MzPaletteType)Module1.GetPaletteType(this.nativePalette);
 			}
 			set
 			{
-				Module1.dwo(this.nativePalette, (NativePaletteData.PaletteType)value);
+				Module1.SetPaletteType(this.nativePalette, (NativePaletteData.PaletteType)value);
 			}
 		}
 
@@ -66,11 +66,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return Module1.frx(this.nativePalette);
+				return Module1.GetColorCount(this.nativePalette);
 			}
 			set
 			{
-				Module1.dwo(this.nativePalette, value);
+				Module1.SetColorCount(this.nativePalette, value);
 			}
 		}
 
@@ -78,11 +78,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return MzPalette.Color(Module1.frw(this.nativePalette));
+				return MzPalette.Color(Module1.GetLandColor(this.nativePalette));
 			}
 			set
 			{
-				Module1.dwo(this.nativePalette, MzPalette.ToNativeColor(value));
+				Module1.SetLandColor(this.nativePalette, MzPalette.ToNativeColor(value));
 			}
 		}
 
@@ -90,11 +90,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return Module1.dwo(this.nativePalette);
+				return Module1.GetLandValue(this.nativePalette);
 			}
 			set
 			{
-				Module1.dwo(this.nativePalette, value);
+				Module1.SetLandValue(this.nativePalette, value);
 			}
 		}
 
@@ -106,12 +106,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.fru(this.nativePalette) != 0;
+				return Module1.GetLandAbove(this.nativePalette) != 0;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.dwp(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetLandAbove(this.nativePalette, (!value) ? 0 : 1);
 			}
 		}
 
@@ -119,11 +119,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return MzPalette.Color(Module1.dwp(this.nativePalette));
+				return MzPalette.Color(Module1.GetDeleteColor(this.nativePalette));
 			}
 			set
 			{
-				Module1.dwp(this.nativePalette, MzPalette.ToNativeColor(value));
+				Module1.SetDeleteColor(this.nativePalette, MzPalette.ToNativeColor(value));
 			}
 		}
 
@@ -132,12 +132,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.dxo(this.nativePalette) != 0;
+				return Module1.GetNiceAutoScaleValues(this.nativePalette) != 0;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.dxo(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetNiceAutoScaleValues(this.nativePalette, (!value) ? 0 : 1);
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.eat(this.nativePalette) != 0;
+				return Module1.IsAutoScaled(this.nativePalette) != 0;
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.eas(this.nativePalette) != 0;
+				return Module1.IsLandIncluded(this.nativePalette) != 0;
 			}
 		}
 
@@ -168,12 +168,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.ear(this.nativePalette) != 0;
+				return Module1.GetLocked(this.nativePalette) != 0;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.eat(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetLocked(this.nativePalette, (!value) ? 0 : 1);
 			}
 		}
 
@@ -182,12 +182,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.eaq(this.nativePalette) != 0;
+				return Module1.GetTopmostValueShown(this.nativePalette) != 0;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.eas(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetTopmostValueShown(this.nativePalette, (!value) ? 0 : 1);
 			}
 		}
 
@@ -223,17 +223,17 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool ReadPaletteFromPfs(IntPtr Section)
 		{
-			return Module1.fsm(this.nativePalette, (void*)Section) != 0;
+			return Module1.ReadPaletteFromPfs(this.nativePalette, (void*)Section) != 0;
 		}
 
 		public unsafe void WritePaletteToPfs(IntPtr hPfs)
 		{
-			Module1.dwo(this.nativePalette, (void*)hPfs);
+			Module1.WritePaletteToPfs(this.nativePalette, (void*)hPfs);
 		}
 
 		public unsafe void DeleteContents()
 		{
-			Module1.fsc(this.nativePalette);
+			Module1.DeleteContents(this.nativePalette);
 		}
 
 		/// <summary>
@@ -241,13 +241,13 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		public unsafe void GenerateValuesIfAutoScaled(double max, double min)
 		{
-			Module1.dwo(this.nativePalette, max, min);
+			Module1.GenerateValuesIfAutoScaled(this.nativePalette, max, min);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsLandValue(float fValue)
 		{
-			return Module1.frv(this.nativePalette, fValue) != 0;
+			return Module1.IsLandValue(this.nativePalette, fValue) != 0;
 		}
 
 		/// <summary>
@@ -272,7 +272,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private unsafe void ebx()
 		{
-			Module1.del(this.nativePalette);
+			Module1.Delete(this.nativePalette);
 			this.nativePalette = null;
 		}
 

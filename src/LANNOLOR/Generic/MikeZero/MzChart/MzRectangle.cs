@@ -14,7 +14,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return Module1.frq(this.NativeHandle);
+				return Module1.GetWidth(this.NativeHandle);
 			}
 		}
 
@@ -22,7 +22,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return Module1.dwp(this.NativeHandle);
+				return Module1.GetHeight(this.NativeHandle);
 			}
 		}
 
@@ -30,7 +30,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		public unsafe MzRectangle(double left, double top, double right, double bottom)
 		{
-			this.NativeHandle = Module1.nrc(left, top, right, bottom);
+			this.NativeHandle = Module1.CreateRectangle(left, top, right, bottom);
 		}
 
 		~MzRectangle()
@@ -55,7 +55,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private unsafe void ebk()
 		{
-			Module1.del(this.NativeHandle);
+			Module1.Delete(this.NativeHandle);
 			this.NativeHandle = null;
 		}
 

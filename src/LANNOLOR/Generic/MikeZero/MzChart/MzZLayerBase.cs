@@ -9,11 +9,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				return Module1.dwo(this.eby());
+				return Module1.GetTransparencyIntensity(this.eby());
 			}
 			set
 			{
-				Module1.dwo(this.eby(), value);
+				Module1.SetTransparencyIntensity(this.eby(), value);
 			}
 		}
 

@@ -90,7 +90,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			if (this.nativeGrid != null)
 			{
-				Module1.del(this.nativeGrid);
+				Module1.Delete(this.nativeGrid);
 				this.nativeGrid = null;
 			}
 		}
