@@ -58,10 +58,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private void ReleaseResources()
 		{
-			this.fsq();
+			this.ReleaseNativeData();
 		}
 
-		private unsafe void fsq()
+		private unsafe void ReleaseNativeData()
 		{
 			if (this.nativeData != null)
 			{

@@ -107,10 +107,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private void ReleaseResources()
 		{
-			this.fsr();
+			this.ReleaseMeshData();
 		}
 
-		private unsafe void fsr()
+		private unsafe void ReleaseMeshData()
 		{
 			if (this.m_pData != null)
 			{

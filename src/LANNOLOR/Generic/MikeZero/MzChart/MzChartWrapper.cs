@@ -50,7 +50,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 			else
 			{
-				this.ens();
+				this.ReleaseNativeChart();
 			}
 		}
 
@@ -70,10 +70,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 				}
 			}
 			this.layers.Clear();
-			this.ens();
+			this.ReleaseNativeChart();
 		}
 
-		private unsafe void ens()
+		private unsafe void ReleaseNativeChart()
 		{
 			Module1.Delete(this.nativeChart);
 			this.nativeChart = null;

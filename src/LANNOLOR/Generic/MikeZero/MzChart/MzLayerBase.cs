@@ -34,10 +34,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private void ReleaseResources()
 		{
-			this.ebu();
+			this.ReleaseNativeLayer();
 		}
 
-		private unsafe void ebu()
+		private unsafe void ReleaseNativeLayer()
 		{
 			if (this.NativeLayer != null)
 			{

@@ -267,10 +267,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private void ReleaseResources()
 		{
-			this.ebx();
+			this.ReleaseNativePalette();
 		}
 
-		private unsafe void ebx()
+		private unsafe void ReleaseNativePalette()
 		{
 			Module1.Delete(this.nativePalette);
 			this.nativePalette = null;

@@ -50,10 +50,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 
 		private void ReleaseResources()
 		{
-			this.ebk();
+			this.ReleaseNativeRectangle();
 		}
 
-		private unsafe void ebk()
+		private unsafe void ReleaseNativeRectangle()
 		{
 			Module1.Delete(this.NativeHandle);
 			this.NativeHandle = null;

@@ -3,17 +3,17 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 	public partial class MzZLayerBase : MzLayerBase
 	{
 		/// <summary>
-		/// Reads and writes go to the native object returned by eby on every access.
+		/// Reads and writes go to the native object returned by NativeZLayer on every access.
 		/// </summary>
 		public unsafe float TransparencyIntensity
 		{
 			get
 			{
-				return Module1.GetTransparencyIntensity(this.eby());
+				return Module1.GetTransparencyIntensity(this.NativeZLayer());
 			}
 			set
 			{
-				Module1.SetTransparencyIntensity(this.eby(), value);
+				Module1.SetTransparencyIntensity(this.NativeZLayer(), value);
 			}
 		}
 
@@ -21,7 +21,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 		}
 
-		private unsafe NativeZLayerData* eby()
+		private unsafe NativeZLayerData* NativeZLayer()
 		{
 			return (NativeZLayerData*)this.NativeLayer;
 		}

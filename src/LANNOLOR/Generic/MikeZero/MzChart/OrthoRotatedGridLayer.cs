@@ -49,7 +49,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 				}
 				else
 				{
-					this.fst();
+					this.ReleaseNativeGrid();
 				}
 			}
 			finally
@@ -83,10 +83,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			{
 				this.dataHandle.Free();
 			}
-			this.fst();
+			this.ReleaseNativeGrid();
 		}
 
-		private unsafe void fst()
+		private unsafe void ReleaseNativeGrid()
 		{
 			if (this.nativeGrid != null)
 			{
