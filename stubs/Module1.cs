@@ -16,7 +16,7 @@ internal static unsafe class Module1
 	{
 		public NativePaletteData.PaletteType type;
 		public int count;
-		public int* colors;
+		public uint* colors;
 		public float* values;
 		public uint landColor;
 		public float landValue;
@@ -212,7 +212,7 @@ internal static unsafe class Module1
 		((Flags*)block)->value = value;
 	}
 
-	internal static int* GetColorSlot(NativePaletteData* p, int index)
+	internal static uint* GetColorSlot(NativePaletteData* p, int index)
 	{
 		return ((Palette*)p)->colors + index;
 	}
@@ -382,7 +382,7 @@ internal static unsafe class Module1
 		IDictionary<string, string> section = Section(hPfs);
 		section["Type"] = Text((int)palette->type);
 		section["ColorCount"] = Text(palette->count);
-		section["Colors"] = Text(new ReadOnlySpan<int>(palette->colors, palette->count).ToArray());
+		section["Colors"] = Text(new ReadOnlySpan<uint>(palette->colors, palette->count).ToArray());
 		section["Values"] = Text(new ReadOnlySpan<float>(palette->values, ValueCount(palette->count)).ToArray());
 		section["LandColor"] = Text(palette->landColor);
 		section["LandValue"] = Text(palette->landValue);
@@ -405,7 +405,7 @@ internal static unsafe class Module1
 		}
 		IDictionary<string, string> keywords = Section(section);
 		if (!(One(keywords, "Type", out int type) && One(keywords, "ColorCount", out int count)
-			&& Read(keywords, "Colors", out int[] colors) && Read(keywords, "Values", out float[] values)
+			&& Read(keywords, "Colors", out uint[] colors) && Read(keywords, "Values", out float[] values)
 			&& One(keywords, "LandColor", out uint landColor) && One(keywords, "LandValue", out float landValue)
 			&& One(keywords, "LandAbove", out int landAbove) && One(keywords, "DeleteColor", out uint deleteColor)
 			&& One(keywords, "NiceValues", out int niceValues) && One(keywords, "Locked", out int locked)
@@ -416,7 +416,7 @@ internal static unsafe class Module1
 		}
 		Palette* palette = (Palette*)p;
 		SetColorCount(p, count);
-		colors.CopyTo(new Span<int>(palette->colors, count));
+		colors.CopyTo(new Span<uint>(palette->colors, count));
 		values.CopyTo(new Span<float>(palette->values, values.Length));
 		palette->type = (NativePaletteData.PaletteType)type;
 		palette->landColor = landColor;

@@ -19,12 +19,12 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		public unsafe void EnableUtmGrid([param: MarshalAs(UnmanagedType.U1)] bool bEnable)
 		{
-			Module1.EnableUtmGrid((NativeGeoGridData*)this.NativeLayer, (!bEnable) ? 0 : 1);
+			Module1.EnableUtmGrid((NativeGeoGridData*)this.NativeLayer, bEnable ? 1 : 0);
 		}
 
 		public unsafe void EnableLonLatGrid([param: MarshalAs(UnmanagedType.U1)] bool bEnable)
 		{
-			Module1.EnableLonLatGrid((NativeGeoGridData*)this.NativeLayer, (!bEnable) ? 0 : 1);
+			Module1.EnableLonLatGrid((NativeGeoGridData*)this.NativeLayer, bEnable ? 1 : 0);
 		}
 
 		/// <summary>

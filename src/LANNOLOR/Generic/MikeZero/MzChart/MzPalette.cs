@@ -40,13 +40,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			get
 			{
-				// The slot holds a packed native colour, read as int and reinterpreted as uint
-				// before unpacking.
-				return MzPalette.Color((uint)(*(int*)Module1.GetColorSlot(this.nativePalette, index)));
+				return MzPalette.Color(*Module1.GetColorSlot(this.nativePalette, index));
 			}
 			set
 			{
-				*(int*)Module1.GetColorSlot(this.nativePalette, index) = (int)MzPalette.ToNativeColor(value);
+				*Module1.GetColorSlot(this.nativePalette, index) = MzPalette.ToNativeColor(value);
 			}
 		}
 
@@ -111,7 +109,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.SetLandAbove(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetLandAbove(this.nativePalette, value ? 1 : 0);
 			}
 		}
 
@@ -137,7 +135,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.SetNiceAutoScaleValues(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetNiceAutoScaleValues(this.nativePalette, value ? 1 : 0);
 			}
 		}
 
@@ -173,7 +171,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.SetLocked(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetLocked(this.nativePalette, value ? 1 : 0);
 			}
 		}
 
@@ -187,7 +185,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.SetTopmostValueShown(this.nativePalette, (!value) ? 0 : 1);
+				Module1.SetTopmostValueShown(this.nativePalette, value ? 1 : 0);
 			}
 		}
 
@@ -197,11 +195,10 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		private static Color Color(uint colorRef)
 		{
-			int red = (int)((byte)(colorRef & 255u));
-			int green = (int)((byte)(colorRef >> 8 & 255u));
-			int blue = (int)((byte)(colorRef >> 16));
-			Color result = System.Drawing.Color.FromArgb(red, green, blue);
-			return result;
+			int red = (byte)(colorRef & 255u);
+			int green = (byte)(colorRef >> 8 & 255u);
+			int blue = (byte)(colorRef >> 16);
+			return System.Drawing.Color.FromArgb(red, green, blue);
 		}
 
 		/// <summary>
@@ -210,10 +207,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		/// </summary>
 		private static uint ToNativeColor(Color color)
 		{
-			uint red = (uint)color.R;
-			uint green = (uint)color.G << 8;
-			uint result = red | green | (uint)color.B << 16;
-			return result;
+			return color.R | (uint)color.G << 8 | (uint)color.B << 16;
 		}
 
 		/// <summary>
