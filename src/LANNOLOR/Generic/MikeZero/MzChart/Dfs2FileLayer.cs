@@ -17,33 +17,19 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		}
 
 		/// <summary>
-		/// Both branches release native series data; the finally makes sure base disposal still
-		/// runs if that release throws.
+		/// Releases native series data; the finally makes sure base disposal still runs if that
+		/// release throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
-				if (disposing)
-				{
-					this.ReleaseResources();
-				}
-				else
-				{
-					this.ReleaseResources();
-				}
+				this.ReleaseResources();
 			}
 			finally
 			{
-				if (disposing)
-				{
-					base.Dispose(true);
-				}
-				else
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(disposing);
 			}
 		}
 

@@ -33,14 +33,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (disposing)
-			{
-				base.Dispose(true);
-			}
-			else
-			{
-				base.Dispose(false);
-			}
+			base.Dispose(disposing);
 		}
 	}
 }

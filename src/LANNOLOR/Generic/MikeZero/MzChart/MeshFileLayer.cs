@@ -83,25 +83,11 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 		{
 			try
 			{
-				if (disposing)
-				{
-					this.ReleaseResources();
-				}
-				else
-				{
-					this.ReleaseResources();
-				}
+				this.ReleaseResources();
 			}
 			finally
 			{
-				if (disposing)
-				{
-					base.Dispose(true);
-				}
-				else
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(disposing);
 			}
 		}
 

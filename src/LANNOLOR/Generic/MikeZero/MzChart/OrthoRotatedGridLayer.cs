@@ -54,14 +54,7 @@ namespace LANNOLOR.Generic.MikeZero.MzChart
 			}
 			finally
 			{
-				if (disposing)
-				{
-					base.Dispose(true);
-				}
-				else
-				{
-					base.Dispose(false);
-				}
+				base.Dispose(disposing);
 			}
 		}
 
