@@ -117,8 +117,7 @@ internal class NestedCppModuleLoadException : CppModuleLoadException
 			text5 = string.Empty;
 		}
 		array[3] = text5;
-		// The format string duplicates NestedExceptionFormat and must be kept in step with it.
-		return string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", array);
+		return string.Format(NestedCppModuleLoadException.NestedExceptionFormat, array);
 	}
 
 	/// <summary>
