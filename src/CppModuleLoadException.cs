@@ -26,10 +26,10 @@ internal class CppModuleLoadException : Exception
 	{
 	}
 }
- /// <summary>
- /// Carries a second failure that happened while handling the first, so both can be reported.
- /// </summary>
- [Serializable]
+/// <summary>
+/// Carries a second failure that happened while handling the first, so both can be reported.
+/// </summary>
+[Serializable]
 internal class NestedCppModuleLoadException : CppModuleLoadException
 {
 	private Exception nestedException;
@@ -74,7 +74,7 @@ internal class NestedCppModuleLoadException : CppModuleLoadException
 		{
 			text = string.Empty;
 		}
-		 
+
 		string text2;
 		if (this.nestedException != null)
 		{
@@ -84,7 +84,7 @@ internal class NestedCppModuleLoadException : CppModuleLoadException
 		{
 			text2 = string.Empty;
 		}
-		 
+
 		object[] array = new object[4];
 		array[0] = base.GetType();
 		string text3;
