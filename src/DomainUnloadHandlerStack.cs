@@ -27,7 +27,6 @@ internal class DomainUnloadHandlerStack : Stack
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			RuntimeHelpers.PrepareConstrainedRegions();
 			Monitor.Enter(DomainUnloadHandlerStack.syncRoot, ref lockTaken);
 			RuntimeHelpers.PrepareDelegate(handler);
 			this.Push(handler);
@@ -69,7 +68,6 @@ internal class DomainUnloadHandlerStack : Stack
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			RuntimeHelpers.PrepareConstrainedRegions();
 			Monitor.Enter(DomainUnloadHandlerStack.syncRoot, ref lockTaken);
 			// Handlers run while the lock is held; a handler that registers another handler would
 			// deadlock from another thread or change the stack during enumeration.
